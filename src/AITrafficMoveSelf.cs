@@ -113,6 +113,13 @@ public class AITrafficMoveSelf : MonoBehaviour
 		textScore.SetActive (true);
 	}
 
+	void SpeedUpValueChange ()
+	{
+		PowerUp1_Effects [0].SetActive (false);
+		PowerUp1_Effects [1].SetActive (false);
+		PowerUp1_Effects [2].SetActive (false);
+	}
+
 
 
 	void OnTriggerEnter (Collider other)

@@ -53,7 +53,7 @@ public class CrossTrafficPlayer : MonoBehaviour {
 
 		// Static fields survive a scene reload, so Start resets the shared score and counters each
 		// time the scene begins.
-		ScoreCounter=0;
+		MoveForwardBike.ScoreCounter=0;
 		closeOvertake=0;
 		once=false;
 		once1=false;
@@ -74,7 +74,7 @@ public class CrossTrafficPlayer : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		lblScoreText.text="Score: "+(int)ScoreCounter;
+		lblScoreText.text="Score: "+(int)MoveForwardBike.ScoreCounter;
 		Debug.DrawRay( new Vector3(transform.position.x+8,6,transform.position.z-1),Vector3.right *2,Color.yellow);
 		RaycastHit hit;
 		
@@ -169,6 +169,12 @@ public class CrossTrafficPlayer : MonoBehaviour {
 	{
 		textScore.SetActive(true);
 		
+	}
+	void SpeedUpValueChange()
+	{
+		PowerUp1_Effects[0].SetActive(false);
+		PowerUp1_Effects[1].SetActive(false);
+		PowerUp1_Effects[2].SetActive(false);
 	}
 	void OnTriggerEnter(Collider other)
 	{

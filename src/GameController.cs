@@ -37,8 +37,7 @@ public class GameController : MonoBehaviour
         {
             Time.timeScale = 0;
         }
-     
-        if (paused == true)
+        else if (paused == true)
         {
             Time.timeScale = 0;
         }

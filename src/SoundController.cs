@@ -42,6 +42,7 @@ public class SoundController : MonoBehaviour
 		}
 		
 		bikeaudioNormal = musicManagerNormal.GetComponent<AudioSource> (); 
+		bikeaudio = musicManagerSpeed.GetComponent<AudioSource> ();
 		
 		if (PlayerPrefs.HasKey("Sound"))
 		{

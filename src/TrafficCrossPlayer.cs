@@ -104,6 +104,12 @@ void EnableScoreText(){
 			hitTraffic1=false;
 		}
 
+void SpeedUpValueChange(){
+			PowerUp1_Effects[0].SetActive(false);
+			PowerUp1_Effects[1].SetActive(false);
+			PowerUp1_Effects[2].SetActive(false);
+		}
+
 void OnTriggerEnter(Collider other) {
 if(other.gameObject.tag=="PowerUp1"){
 				PowerUp1_Effects[0].SetActive(true);

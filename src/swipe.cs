@@ -306,8 +306,13 @@ public class swipe : MonoBehaviour {
 				wait_for_touch_again = false;
 			}
 		} else {
-			move = false;
-			wait_for_touch_again = false;
+			if (transform.localPosition.x > move_pos + 0.5) {
+				rotation_obj.transform.localEulerAngles = new Vector3 ( rotation_obj.transform.localEulerAngles.x , rotation_obj.transform.localEulerAngles.y , Mathf.LerpAngle ( rotation_obj.transform.localEulerAngles.z , 45f  ,  4f * Time.deltaTime ));
+				transform.localPosition = new Vector3 ( transform.localPosition.x - ( step + step_increase_in_slow_motion ) * Time.deltaTime , transform.localPosition.y , transform.localPosition.z);
+			} else {
+				move = false;
+				wait_for_touch_again = false;
+			}
 		}
 	}
 
