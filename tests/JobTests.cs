@@ -517,7 +517,7 @@ public class JobTests : Scene {
 		Assert.Null(GameObject.Find("pick1") ?? GameObject.Find("pick2"));
 		Assert.Equal(20, GameObject.Find("shield(Clone)").transform.position.z);
 		Run(10);
-		Assert.False(p.PowerUp1_Effects.Any(e => e.activeSelf));
+		Assert.DoesNotContain(p.PowerUp1_Effects, e => e.activeSelf);
 	}
 
 	[Fact]
@@ -632,7 +632,7 @@ public class JobTests : Scene {
 		coins.player.position = Vector3.zero;
 		Run(0.5f);
 		Assert.Equal(7, GameObject.Find("coin(Clone)").transform.position.z);
-		Assert.Single(Object.FindObjectsOfType(typeof(Transform)).Where(t => t.name == "coin(Clone)"));
+		Assert.Single(Object.FindObjectsOfType(typeof(Transform)), t => t.name == "coin(Clone)");
 		SpawanObjectsRandomly r = Add<SpawanObjectsRandomly>();
 		r.spawnTime = 1;
 		r.spawnObjects = new[] { Host.Prefab(Go("thing")) };

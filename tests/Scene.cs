@@ -7,7 +7,9 @@ using Xunit;
 // Each test builds its scene on a fresh stand-in engine; the scripts' static fields are set back
 // to where a first scene load finds them.
 public abstract class Scene {
-	protected Scene() {
+	protected Scene() { Fresh(); }
+
+	protected static void Fresh() {
 		Host.Reset();
 		MoveForwardBike.maxWalkSpeed = 30;
 		MoveForwardBike.isdeath = MoveForwardBike.breath = GameController.paused = false;
