@@ -27,15 +27,6 @@ public class JobTests : Scene {
 
 	static Texture Texture(GameObject g) { return g.GetComponent<Renderer>().material.mainTexture; }
 
-	static void Swipe(float dx, float dy) {
-		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(400, 200) } };
-		Host.Step();
-		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(400 + dx, 200 + dy) } };
-		Host.Step();
-		Input.touches = new Touch[0];
-		Host.Step();
-	}
-
 	[Fact]
 	public void J1_Splash() {
 		Host.levels = new[] { "splash", "MenuScene" };

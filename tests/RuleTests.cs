@@ -67,29 +67,20 @@ public class RuleTests : Scene {
 		Go("cam", "Cam_follow");
 		Run(0.1f);
 		PlayerPrefs.SetInt("slow_motion", 1);
-		JobSwipe(0, -200);
+		Swipe(0, -200);
 		Assert.Equal(1, Time.timeScale);
 		PlayerPrefs.SetInt("play_help_slow_motion", 1);
-		JobSwipe(0, -200);
+		Swipe(0, -200);
 		Assert.Equal(0.5f, Time.timeScale);
 		Assert.Equal(0, PlayerPrefs.GetInt("slow_motion"));
 		Run(5.1f);
 		Assert.Equal(1, Time.timeScale);
 		PlayerPrefs.SetInt("play_help_boost_motion", 1);
-		JobSwipe(0, 200);
+		Swipe(0, 200);
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(s.boost_hand.activeSelf);
 		Run(3.1f);
 		Assert.False(s.boost_hand.activeSelf);
-	}
-
-	static void JobSwipe(float dx, float dy) {
-		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(400, 200) } };
-		Host.Step();
-		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(400 + dx, 200 + dy) } };
-		Host.Step();
-		Input.touches = new Touch[0];
-		Host.Step();
 	}
 
 	[Fact]

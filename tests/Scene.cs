@@ -63,4 +63,16 @@ public abstract class Scene {
 	}
 
 	protected static bool Playing(MoveForwardBike b, string clip) { return b.tallguy.animation.IsPlaying(clip); }
+
+	/// <summary>
+	/// A finger put down, moved by dx and dy, and lifted, a frame each.
+	/// </summary>
+	protected static void Swipe(float dx, float dy) {
+		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(400, 200) } };
+		Host.Step();
+		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(400 + dx, 200 + dy) } };
+		Host.Step();
+		Input.touches = new Touch[0];
+		Host.Step();
+	}
 }
