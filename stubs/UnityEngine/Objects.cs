@@ -159,11 +159,12 @@ namespace UnityEngine {
 		/// Runs the coroutine of that name up to its first yield; Host resumes it from there.
 		/// </summary>
 		public void StartCoroutine(string methodName) {
-			if (Host.Method(GetType(), methodName) == null) {
+			System.Reflection.MethodInfo m = Host.Method(GetType(), methodName);
+			if (m == null) {
 				Debug.Log("Coroutine '" + methodName + "' couldn't be started!");
 				return;
 			}
-			Resume(new Timer { routine = (IEnumerator)Host.Method(GetType(), methodName).Invoke(this, null) });
+			Resume(new Timer { routine = (IEnumerator)m.Invoke(this, null) });
 		}
 
 		void Schedule(string methodName, float time, float repeatRate) {
