@@ -26,7 +26,7 @@ public class BikeAttributesStore : MonoBehaviour {
 	public void Awake(){//__________________THis is MODel and material selection done
 		// GetInt returns 0 for a key that was never saved, so the first bike is the default. The
 		// index also selects from both texture arrays, which need an entry at that position.
-		int selected_bike=PlayerPrefs.GetInt("Play_with_bike");
+		int selected_bike=PlayerPrefs.GetInt("Play_With_Bike1");
 		
 		bike_obj.GetComponent<Renderer>().material.mainTexture=bike[selected_bike];
 		biker_obj.GetComponent<Renderer>().material.mainTexture=biker[selected_bike];

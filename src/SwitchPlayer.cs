@@ -9,7 +9,7 @@ public class SwitchPlayer : MonoBehaviour {
 
 	// Use this for initialization
 	public void Awake () {
-		int playerSelected=PlayerPrefs.GetInt("Play_with_bike",1);
+		int playerSelected=PlayerPrefs.GetInt("Play_With_Bike1",1);
 		if(playerSelected==0){
 			playerFat.SetActive(true);
 			panelFat.SetActive(true);

@@ -150,7 +150,7 @@ public class swipe : MonoBehaviour {
 		}
 
 		//slow and boost bar animation
-		if (!in_normal_state && motion_type == 1) {
+		if (!in_normal_state && motion_type != 0) {
 			if (boost_motion_pallet.activeInHierarchy) {
 				boost_motion_bar.fillAmount = MapInterval (Time.realtimeSinceStartup, motion_disturbed_at, (motion_disturbed_at + timer_speed), 1, 0);
 			} else {

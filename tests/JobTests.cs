@@ -144,11 +144,11 @@ public class JobTests : Scene {
 		Host.levels = new[] { "Store", "Level1NewEnv" };
 		StoreOnlyBikeAttribute s = Store(0);
 		Run(0.1f);
-		s.Next(); s.Next();
+		s.Next();
 		s.Play();
 		Host.Step();
 		Assert.Equal("Level1NewEnv", Application.loadedLevelName);
-		Assert.Equal(2, PlayerPrefs.GetInt("Play_With_Bike1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Play_With_Bike1"));
 		MoveForwardBike rider = Rider();
 		bike_attributes a = Go("bike").AddComponent<bike_attributes>();
 		a.transform.parent = rider.transform;
@@ -157,21 +157,20 @@ public class JobTests : Scene {
 		Host.Wire(a).bike_obj.AddComponent<Renderer>();
 		a.biker_obj.AddComponent<Renderer>();
 		SwitchPlayer sw = Add<SwitchPlayer>();
-		Host.Step();
-		PlayerPrefs.SetInt("Play_with_bike", 3);
 		BikeAttributesStore st = Add<BikeAttributesStore>();
 		st.bike = Textures();
 		st.biker = Textures();
 		st.bike_obj.AddComponent<Renderer>();
 		st.biker_obj.AddComponent<Renderer>();
 		Host.Step();
-		Assert.Equal(110, rider.Topspeed);
-		Assert.Same(a.bike[2], Texture(a.bike_obj));
-		Assert.Same(a.biker[2], Texture(a.biker_obj));
+		Assert.Equal(100, rider.Topspeed);
+		Assert.Same(a.bike[1], Texture(a.bike_obj));
+		Assert.Same(a.biker[1], Texture(a.biker_obj));
 		Assert.True(sw.PlayerTall.activeSelf && sw.panelTall.activeSelf);
 		Assert.False(sw.playerFat.activeSelf || sw.panelFat.activeSelf);
-		Assert.Equal(new[] { 125, 12, 100 }, new[] { st.max_speed, st.acceleration, st.turn_angle });
-		Assert.Same(st.biker[3], Texture(st.biker_obj));
+		Assert.Equal(new[] { 85, 9, 75 }, new[] { st.max_speed, st.acceleration, st.turn_angle });
+		Assert.Same(st.bike[1], Texture(st.bike_obj));
+		Assert.Same(st.biker[1], Texture(st.biker_obj));
 	}
 
 	[Fact]

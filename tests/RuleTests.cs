@@ -64,6 +64,7 @@ public class RuleTests : Scene {
 		s.swape_distt = 50;
 		s.offer_inap = true;
 		s.boost_hand.SetActive(false);
+		s.boost_motion_pallet.SetActive(false);
 		Go("cam", "Cam_follow");
 		Run(0.1f);
 		PlayerPrefs.SetInt("slow_motion", 1);
@@ -73,7 +74,9 @@ public class RuleTests : Scene {
 		Swipe(0, -200);
 		Assert.Equal(0.5f, Time.timeScale);
 		Assert.Equal(0, PlayerPrefs.GetInt("slow_motion"));
-		Run(5.1f);
+		Run(2.5f);
+		Near(0.5f, s.slow_motion_bar.fillAmount, 0.05f);
+		Run(2.6f);
 		Assert.Equal(1, Time.timeScale);
 		PlayerPrefs.SetInt("play_help_boost_motion", 1);
 		Swipe(0, 200);
@@ -132,7 +135,9 @@ public class RuleTests : Scene {
 
 	[Fact]
 	public void SwitchPlayer_BikeZeroShowsTheFatPlayer() {
-		PlayerPrefs.SetInt("Play_with_bike", 0);
+		Host.levels = new[] { "Level1NewEnv" };
+		Add<StoreOnlyBikeAttribute>().Play();
+		Host.Step();
 		SwitchPlayer sw = Add<SwitchPlayer>();
 		Host.Step();
 		Assert.True(sw.playerFat.activeSelf && sw.panelFat.activeSelf);
