@@ -107,6 +107,7 @@ public class AITrafficMove : MonoBehaviour
 		}
 		if (distP > distanceFromPlayer) {
 			Destroy (this.gameObject);
+			enabled = false;
 			LaneWiseSpawnTraffic.NoOfVehiclesOnRoad--;
 		}
     }

@@ -139,8 +139,7 @@ public class CrossTrafficPlayer : MonoBehaviour {
 			}
 			else
 			{
-				// once1 is cleared only here, when this ray hits something not tagged Traffic.
-				// EnableScoreText does not reset it.
+				// once1 is also cleared here, when this ray hits something not tagged Traffic.
 				once1=false;
 				
 			}
@@ -155,14 +154,15 @@ public class CrossTrafficPlayer : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Called by name through Invoke after a delay. It empties and hides the popup and re-arms the
-	/// right probe.
+	/// Called by name through Invoke after a delay. It empties and hides the popup and re-arms both
+	/// probes.
 	/// </summary>
 	public void EnableScoreText()
 	{
 			Text_Score.text=string.Empty;
 			textScore.SetActive(false);
 			once=false;
+			once1=false;
 		
 	}
 	void ActiveScoreText()

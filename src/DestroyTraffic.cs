@@ -22,6 +22,7 @@ public class DestroyTraffic : MonoBehaviour
         if (distP < distanceFromPlayer)
         {
             Destroy(this.gameObject);
+            enabled = false;
             LaneWiseSpawnTraffic.NoOfVehiclesOnRoad--;
         }
     }

@@ -17,7 +17,7 @@ public class HealthBar : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		_playerHealth -= 0.5f;
+		_playerHealth -= 0.5f * 60 * Time.deltaTime;	// 0.5 a frame at 60 frames a second, none while paused
 		_greenBar.fillAmount = _playerHealth / MaxHealth;
 	}
 

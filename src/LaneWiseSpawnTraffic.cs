@@ -39,7 +39,7 @@ public class LaneWiseSpawnTraffic : MonoBehaviour
 		NoOfVehiclesOnRoadenemy = 0;
 		NoOfVehiclesOnRoad = 0;
 		speed = 0;
-		InvokeRepeating ("VehivleInstantiate", Spawningtime, Spawningtime);
+		Invoke ("VehivleInstantiate", Spawningtime);
 		
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	

@@ -412,8 +412,8 @@ public class MoveForwardBike : MonoBehaviour {
 	}
 	
 	public void ExitNitro() {
+		Nitro = false;
 		if (!isdeath) {
-			Nitro = false;
 			tallguy.animation.CrossFade ("boost_exit",0.1f);
 			Invoke ("Normal",0.3f);
 		}
@@ -448,9 +448,9 @@ public class MoveForwardBike : MonoBehaviour {
 	}
 	
 	public void wheelingAnimation() {
+		wheeling = false;
 		if (!isdeath) {
 			tallguy.animation.Play ("stunt_3");
-			wheeling = false;
 			Invoke ("Normal", 3f);
 		}
 	}

@@ -37,7 +37,7 @@ public class SoundController : MonoBehaviour
 	
 	void Start ()
 	{
-		if (bikeNitroSound != null) {
+		if (bikeNitroSoundObnect != null) {
 			bikeNitroSound = bikeNitroSoundObnect.GetComponent<AudioSource> (); 
 		}
 		

@@ -50,6 +50,7 @@ public class TrafficCrossPlayer : MonoBehaviour {
 			
 			
 		player=GameObject.FindWithTag("playerFatGuy");
+		abc=Text_Score;
 		BeeperFlag=false;
 
 		flag = true;

@@ -430,12 +430,15 @@ public class JobTests : Scene {
 		Assert.Equal(4, LaneWiseSpawnTraffic.NoOfVehiclesOnRoad);
 		Run(10);
 		Assert.Equal(8, Object.FindObjectsOfType(typeof(BoxCollider)).Length);
+		s.TotalTraffic = 100;
+		Run(2);
+		Assert.Equal(12, Object.FindObjectsOfType(typeof(BoxCollider)).Length);
 		s.Hidden(true, 0);
 		Assert.False(r.enabled);
 		SpawnTraffic old = Add<SpawnTraffic>();
 		old.trafficprefabs = new[] { car };
 		Run(2.1f);
-		Assert.Equal(12, Object.FindObjectsOfType(typeof(BoxCollider)).Length);
+		Assert.Equal(16, Object.FindObjectsOfType(typeof(BoxCollider)).Length);
 	}
 
 	[Fact]
@@ -679,6 +682,9 @@ public class JobTests : Scene {
 	[Fact]
 	public void J29_HealthBar() {
 		HealthBar h = Add<HealthBar>();
+		Run(1);
+		Near(0.7f, h._greenBar.fillAmount, 0.001f);
+		Time.timeScale = 0;
 		Run(1);
 		Near(0.7f, h._greenBar.fillAmount, 0.001f);
 	}

@@ -169,7 +169,8 @@ public class RuleTests : Scene {
 		Add<DestroyTraffic>("near").transform.position = new Vector3(40, 0, 0);
 		Add<DestroyTraffic>("away");
 		LaneWiseSpawnTraffic.NoOfVehiclesOnRoad = 5;
-		Run(0.1f);
+		// A long frame: three fixed steps run before the destroyed cars go.
+		Host.Step(0.05f);
 		Assert.Null(GameObject.Find("far") ?? GameObject.Find("near"));
 		Assert.NotNull(GameObject.Find("away"));
 		Assert.Equal(3, LaneWiseSpawnTraffic.NoOfVehiclesOnRoad);
