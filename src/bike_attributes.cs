@@ -41,7 +41,7 @@ public class bike_attributes : MonoBehaviour {
 		      acceleration = 50;
 		        braking = 40;
 		  }
-		((gameObject.transform.parent).GetComponent<MoveForwardBike>()).Topspeed=max_speed;
+		gameObject.transform.parent.GetComponent<MoveForwardBike>().Topspeed=max_speed;
 	}
 	void Start () {
 	

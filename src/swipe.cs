@@ -259,7 +259,7 @@ public class swipe : MonoBehaviour {
 			PlayerPrefs.SetInt ( "slow_motion" , ( PlayerPrefs.GetInt ("slow_motion" , 0 ) - 1 ));
 			in_normal_state = false;
 			Time.timeScale = 0.5f;
-			timescale_from = (float) 0.5;
+			timescale_from = 0.5f;
 			slow_motion_pallet.SetActive ( true );
 			counter_val_and_color();
 			slow_motion_counter.text = string.Empty + PlayerPrefs.GetInt ("slow_motion", 0);
