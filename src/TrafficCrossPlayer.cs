@@ -42,7 +42,6 @@ public class TrafficCrossPlayer : MonoBehaviour {
 		public Text Text_DestanceCoverd;
 		public Image Image_Warning;
 		public GameObject textScore;
-		Text abc;
 		GameObject player;
 
 		// Use this for initialization
@@ -50,7 +49,6 @@ public class TrafficCrossPlayer : MonoBehaviour {
 			
 			
 		player=GameObject.FindWithTag("playerFatGuy");
-		abc=Text_Score;
 		BeeperFlag=false;
 
 		flag = true;
@@ -100,8 +98,8 @@ public class TrafficCrossPlayer : MonoBehaviour {
 
 void EnableScoreText(){
 			textScore.SetActive(false);
-			abc.text=string.Empty;
-			abc.enabled=false;
+			Text_Score.text=string.Empty;
+			Text_Score.enabled=false;
 			hitTraffic1=false;
 		}
 
@@ -121,8 +119,8 @@ if(other.gameObject.tag=="PowerUp1"){
 
 			}
 			if(other.gameObject.tag=="PowerUp2"){
-				GameObject tp = (GameObject)Instantiate(ShieldVehicle, this.transform.position,Quaternion.identity);
-				tp.transform.position = new Vector3(this.transform.position.x, 0, this.transform.position.z + 20);
+				GameObject shield = (GameObject)Instantiate(ShieldVehicle, this.transform.position,Quaternion.identity);
+				shield.transform.position = new Vector3(this.transform.position.x, 0, this.transform.position.z + 20);
 				Destroy(other.gameObject);
 
 			}
