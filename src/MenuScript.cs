@@ -13,7 +13,7 @@ public class MenuScript : MonoBehaviour
     bool open;
     bool breath;
    public UnityEngine.UI.Image timecicrleimage;
-    float temp;
+    float fillDecrement;
     public Animator anim;
     public void Awake()
 {
@@ -25,7 +25,7 @@ public class MenuScript : MonoBehaviour
 
 	void Start ()
 	{
-		temp = 0.009f;   //for circle in menu screen which is for decrement value
+		fillDecrement = 0.009f;   //for circle in menu screen which is for decrement value
 
 
 	}
@@ -42,7 +42,7 @@ public class MenuScript : MonoBehaviour
         {
             if(timecicrleimage.GetComponent<UnityEngine.UI.Image>().fillAmount!=0)
             {
-                timecicrleimage.GetComponent<UnityEngine.UI.Image>().fillAmount = timecicrleimage.GetComponent<UnityEngine.UI.Image>().fillAmount - temp;
+                timecicrleimage.GetComponent<UnityEngine.UI.Image>().fillAmount = timecicrleimage.GetComponent<UnityEngine.UI.Image>().fillAmount - fillDecrement;
 
             }
             if (timecicrleimage.GetComponent<UnityEngine.UI.Image>().fillAmount == 0)

@@ -53,7 +53,7 @@ public class MoveForwardBike : MonoBehaviour {
 	public static bool isdeath = false;
 	public Transform player;
 	public GameObject obj;
-	private float temp;
+	private float fillDecrement;
 	
     public Image timecicrleimage;
     public Image timecicrleimage1;
@@ -115,7 +115,7 @@ public class MoveForwardBike : MonoBehaviour {
 		isdeath = false;
 		// Amount drained from each breath circle per frame: a full circle empties in 112 frames (1
 		// / 0.009 ≈ 111.1).
-		temp = 0.009f;   
+		fillDecrement = 0.009f;   
 		isBreakApplied = false;
 		speedIncrement = false;
 		Nitro = false;
@@ -133,7 +133,7 @@ public class MoveForwardBike : MonoBehaviour {
 		if (breath) {
 			
 			if (timecicrleimage.GetComponent<Image>().fillAmount != 0) {
-				timecicrleimage.GetComponent<Image>().fillAmount -= temp;
+				timecicrleimage.GetComponent<Image>().fillAmount -= fillDecrement;
 			}
 			
 			if (timecicrleimage.GetComponent<Image>().fillAmount == 0) {
@@ -142,7 +142,7 @@ public class MoveForwardBike : MonoBehaviour {
 			}
 			
 			if (timecicrleimage1.GetComponent<Image>().fillAmount != 0) {
-				timecicrleimage1.GetComponent<Image>().fillAmount -= temp;
+				timecicrleimage1.GetComponent<Image>().fillAmount -= fillDecrement;
 			}
 			
 			if (timecicrleimage1.GetComponent<Image>().fillAmount == 0) {

@@ -78,9 +78,9 @@ public class SpawnTraffic : MonoBehaviour {
 	}
 
 	public void Hidden(bool isHidden,int i ){
-		Renderer[] g=this.gameObject.GetComponentsInChildren<Renderer>();
-		foreach (Renderer j in g){
-			j.enabled=	!isHidden;
+		Renderer[] renderers=this.gameObject.GetComponentsInChildren<Renderer>();
+		foreach (Renderer r in renderers){
+			r.enabled=	!isHidden;
 		}
 		i++;
 		if(i<5){
