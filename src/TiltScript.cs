@@ -38,10 +38,9 @@ public class TiltScript : MonoBehaviour {
 	void Update ()
 	{
 
-		float h=Input.GetAxis("Horizontal");
 		// h is capped at ±0.5, so a full key press moves at most 0.5 * speed units per second.
 		// With speed 5 that is 2.5.
-		h = Mathf.Clamp(Input.GetAxis("Horizontal"), -0.5f , 0.5f ); 
+		float h = Mathf.Clamp(Input.GetAxis("Horizontal"), -0.5f , 0.5f ); 
 		
 		if(Input.GetAxis("Horizontal")>0)
 		{
