@@ -74,16 +74,16 @@ public class AITrafficMoveSelf : MonoBehaviour
 		if (Physics.Raycast (new Vector3 (transform.position.x + 2.0f, 0.5f, transform.position.z), Vector3.right, out hit, 15)) {
 			if (hit.collider.gameObject.tag == "Traffic") {
 				
-				MonoBehaviour.print ("over take Right is Working Score on Right Show : ");
+				print ("over take Right is Working Score on Right Show : ");
 
 			}
 			if (hit.collider.gameObject.tag == "rayCube") {
 			
-				MonoBehaviour.print ("over take : ");
+				print ("over take : ");
 			}
 			if (hit.collider.gameObject.tag == "TrafficU") {
 				
-				MonoBehaviour.print ("over take : ");
+				print ("over take : ");
 			}
 		}
 
@@ -91,7 +91,7 @@ public class AITrafficMoveSelf : MonoBehaviour
 		if (Physics.Raycast (new Vector3 (transform.position.x - 2.0f, 0.5f, transform.position.z), Vector3.left, out hit, 15)) {
 			if (hit.collider.gameObject.tag == "Traffic") {
 				
-				MonoBehaviour.print ("over take Left working Score on Left Show Score on Left : ");
+				print ("over take Left working Score on Left Show Score on Left : ");
 				
 				
 				
@@ -99,11 +99,11 @@ public class AITrafficMoveSelf : MonoBehaviour
 			if (hit.collider.gameObject.tag == "rayCube") {
 				Text_Score.text = "54555554";
                 textScore.SetActive (true);
-				MonoBehaviour.print ("over take : ");
+				print ("over take : ");
 			}
 			if (hit.collider.gameObject.tag == "TrafficU") {
 				
-				MonoBehaviour.print ("over take : ");
+				print ("over take : ");
 			}
 		}
 	}
@@ -143,13 +143,13 @@ public class AITrafficMoveSelf : MonoBehaviour
 		
 		if (other.gameObject.tag == "Traffic") {		//if it enter with traffic
             
-            MonoBehaviour.print("Trigger enter with traffic");
+            print("Trigger enter with traffic");
         }
 		
 		
 		if (other.gameObject.tag == "TrafficU") {
 		
-			MonoBehaviour.print ("Trigger enter with trafficU");
+			print ("Trigger enter with trafficU");
 		} 
 		
 	

@@ -22,7 +22,7 @@ public class InfinityWorld : MonoBehaviour
 	{
 		if (col.gameObject.name == "instacollider") {
 
-			MonoBehaviour.print ("Name : " + col.gameObject.name);
+			print ("Name : " + col.gameObject.name);
 		}
 
 		
@@ -34,7 +34,7 @@ public class InfinityWorld : MonoBehaviour
 		}
 
 		if (col.gameObject.name == "objcollide") {
-			 MonoBehaviour.print ("Name : " + col.gameObject.name);
+			 print ("Name : " + col.gameObject.name);
 			j = terrian1.gameObject.transform.position.z + 130.3f;
 			terrian2.transform.position = new Vector3 (terrian2.gameObject.transform.position.x, terrian2.gameObject.transform.position.y, j);
 		}
