@@ -163,10 +163,10 @@ public class AITrafficMove : MonoBehaviour
 		Invoke ("AutoChangeLane", AutoChangeLaneTime);
 	}
 
-	bool ChangeLane (Vector3 RayCastDirection, bool R)
+	bool ChangeLane (Vector3 RayCastDirection, bool Right)
 	{
 		Vector3 ForwardRayOrigin;
-		if (R == true) {
+		if (Right == true) {
 			ForwardRayOrigin = new Vector3 (transform.position.x + 1.5f, transform.position.y + 0.8f, transform.position.z);
 		} else {
 			ForwardRayOrigin = new Vector3 (transform.position.x - 1.5f, transform.position.y + 0.8f, transform.position.z);
