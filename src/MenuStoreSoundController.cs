@@ -9,7 +9,7 @@ using UnityEngine;
 
 public class MenuStoreSoundController : MonoBehaviour {
 	public AudioClip btnClickSoundClip;
-	private AudioSource bikeaudioNormal;
+	private AudioSource musicAudio;
 	public GameObject musicOffGO;
 	public GameObject musicOnGO;
 	public GameObject soundOffGO;
@@ -28,18 +28,18 @@ public class MenuStoreSoundController : MonoBehaviour {
 	
 	void Start () {
 		// This has to run before the prefs checks below, because they set this source's volume.
-		bikeaudioNormal = musicController.GetComponent<AudioSource>();
+		musicAudio = musicController.GetComponent<AudioSource>();
 		if (PlayerPrefs.HasKey("Sound"))
 		{
 			print("From Start SOUND Value is "+ PlayerPrefs.GetInt("Sound").ToString());
 			
 			if (PlayerPrefs.GetInt ("Sound") == 1) {
-				bikeaudioNormal.volume = 1;
+				musicAudio.volume = 1;
 				soundOffGO.SetActive (false);
 				soundOnGO.SetActive (true);
 			}
 			else {
-				bikeaudioNormal.volume = 0;
+				musicAudio.volume = 0;
 				soundOffGO.SetActive (true);
 				soundOnGO.SetActive (false);
 			}
@@ -52,12 +52,12 @@ public class MenuStoreSoundController : MonoBehaviour {
 		{
 			print("From Start MUSIC Value is "+ PlayerPrefs.GetInt("Music").ToString());
 			if (PlayerPrefs.GetInt("Music") == 1) {
-				bikeaudioNormal.volume = 1;
+				musicAudio.volume = 1;
 				musicOffGO.SetActive (false);
 				musicOnGO.SetActive (true);
 			}
 			else {
-				bikeaudioNormal.volume = 0;
+				musicAudio.volume = 0;
 				musicOffGO.SetActive (true);
 				musicOnGO.SetActive (false);
 			}
@@ -98,7 +98,7 @@ public class MenuStoreSoundController : MonoBehaviour {
 	public void MusicOnClicked() {
 		PlayerPrefs.SetInt ("Music",0);
 		PlayerPrefs.Save ();
-		bikeaudioNormal.volume = 0;
+		musicAudio.volume = 0;
 		musicOffGO.SetActive (true);
 		musicOnGO.SetActive (false);
 		print ("MusicOnButton  is " + PlayerPrefs.GetInt ("Music").ToString ());
@@ -107,7 +107,7 @@ public class MenuStoreSoundController : MonoBehaviour {
 	public void MusicOffClicked() {
 		PlayerPrefs.SetInt ("Music",1);
 		PlayerPrefs.Save ();
-		bikeaudioNormal.volume = 1;
+		musicAudio.volume = 1;
 		musicOffGO.SetActive (false);
 		musicOnGO.SetActive (true);
 		print (" MusicOFfButton  is " + PlayerPrefs.GetInt ("Music").ToString ());
